@@ -13,6 +13,8 @@ namespace FluentDemo
         {
             // The view model is expected to come from the XAML, since none is set here.
             InitializeComponent();
+            // Fills the grid at start, once the window has loaded.
+            this.Loaded += (sender, e) => ((MainWindowViewModel)this.DataContext).ViewLoadedCommand.Execute(null);
         }
         #endregion
     }
