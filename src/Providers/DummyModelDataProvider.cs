@@ -63,10 +63,10 @@ namespace FluentDemo.Providers
         public ICollectionView Run()
         {
             //the collection view allows us to sort in code and keep this sort during view swaps - ie the model is being updated regularly.
-            var CollectionView = CollectionViewSource.GetDefaultView(this.GetItems(false));
-            CollectionView = this.ApplySortOrGroup(CollectionView, SortOrGroup.Sort, this.sortDescription);
-            CollectionView = this.ApplySortOrGroup(CollectionView, SortOrGroup.Group, this.groupDescription);
-            return CollectionView;
+            var collectionView = CollectionViewSource.GetDefaultView(this.GetItems(false));
+            collectionView = this.ApplySortOrGroup(collectionView, SortOrGroup.Sort, this.sortDescription);
+            collectionView = this.ApplySortOrGroup(collectionView, SortOrGroup.Group, this.groupDescription);
+            return collectionView;
         }
 
       
