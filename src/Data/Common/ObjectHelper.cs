@@ -16,18 +16,17 @@ namespace FluentDemo.Data.Common
         /// </summary>
         public static string GetPropertyName<T>(Expression<Func<T, object>> propertyExpression)
         {
-            var lambda = propertyExpression as LambdaExpression;
             MemberExpression memberExpression;
 
             // Boxing a value-type property to object wraps it in a Convert node, e.g. x =>
             // x.FetchType, so the member sits in its Operand.
-            if (lambda.Body is UnaryExpression) //if its a value type we need to cast to UnaryLmabda
+            if (propertyExpression.Body is UnaryExpression) //if its a value type we need to cast to UnaryExpression
             {
-                var unaryLambda = lambda.Body as UnaryExpression;
-                memberExpression = unaryLambda.Operand as MemberExpression;
+                var unaryExpression = propertyExpression.Body as UnaryExpression;
+                memberExpression = unaryExpression.Operand as MemberExpression;
             }
             else
-                memberExpression = lambda.Body as MemberExpression;
+                memberExpression = propertyExpression.Body as MemberExpression;
 
             var memberInformation = memberExpression.Member as PropertyInfo;
             return memberInformation.Name;
